@@ -1,0 +1,10 @@
+using System.Windows;
+
+namespace WpfApplication1
+{
+    public partial class App : Application
+    {
+     
+
+    }
+}
