@@ -58,7 +58,7 @@ namespace WpfApplication1
             args.QueryResult = true;
         }
 
-        public void OnDropInfo(object sedner, DragDropEventArgs args)
+        public void OnDropInfo(object sender, DragDropEventArgs args)
         {
             // Adds only on DropComplete, so each drop adds the item once.
             if (args.Options.Status == DragStatus.DropComplete)
